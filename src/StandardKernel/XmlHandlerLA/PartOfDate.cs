@@ -1,0 +1,10 @@
+namespace LogicArchiveIndex
+{
+    public enum PartOfDate
+    {
+        Year = 0,
+        Month = 1,
+        Day = 2,
+    }
+
+}
