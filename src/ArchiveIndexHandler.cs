@@ -54,6 +54,7 @@ namespace LogicArchiveIndex
 			try
 			{
 				ArchiveIndex = (archiveIndex)new XmlHandler().MakeFileToObject(new FileInfo(archiveIndexPath), typeof(archiveIndex));
+				IndexPath = new FileInfo(archiveIndexPath).FullName;
 				IndexFileAsXml = new FileInfo(archiveIndexPath);
 				InitNullElements();
 			}

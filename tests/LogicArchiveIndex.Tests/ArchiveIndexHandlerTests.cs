@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace LogicArchiveIndex.Tests
@@ -18,7 +21,23 @@ namespace LogicArchiveIndex.Tests
 			{
 				new ClassListItem("01.02", "Skoler"), new ClassListItem("03.04", "Veje")
 			});
+			var index = handler.ArchiveIndex;
+			index.archiveInformationPackageID = "AVID.SA.18000.1";
+			index.archivePeriodStart = "1990";
+			index.archivePeriodEnd = "2010";
+			index.systemName = "Sagssystemet";
+			index.systemPurpose = "Sagsbehandling";
+			index.systemContent = "Sager";
+			index.form.formVersion = "2017";
+			index.archiveApproval = "Rigsarkivet";
 			return handler;
+		}
+
+		internal static FileInfo SaveIndex()
+		{
+			var file = new FileInfo(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "sub", "archiveIndex.xml"));
+			MakeIndex().Save(file);
+			return file;
 		}
 
 		[Fact]
@@ -42,14 +61,55 @@ namespace LogicArchiveIndex.Tests
 		[Fact]
 		public void ToStringPrintsTheIndexFields()
 		{
-			var handler = MakeIndex();
-			handler.ArchiveIndex.systemName = "Sagssystemet";
-
-			var printed = handler.ArchiveIndex.ToString();
+			var printed = MakeIndex().ArchiveIndex.ToString();
 
 			Assert.Contains("systemName = \"Sagssystemet\"", printed);
 			Assert.Contains("\"Kommune A\"", printed);
 			Assert.Contains("\"Region B\"", printed);
+		}
+	
+		[Fact]
+		public void SaveWritesCreatorTriplesAndClassPairsWithoutEmptyElements()
+		{
+			Assert.StartsWith("<?xml", MakeIndex().ToXmlString());
+
+			var file = SaveIndex();
+
+			var text = File.ReadAllText(file.FullName);
+			Assert.StartsWith("<?xml", text);
+			var doc = XDocument.Parse(text);
+			Assert.Equal(
+				new[] { "creatorName", "creationPeriodStart", "creationPeriodEnd", "creatorName", "creationPeriodStart", "creationPeriodEnd" },
+				doc.Root.Elements().Single(e => e.Name.LocalName == "archiveCreatorList").Elements().Select(e => e.Name.LocalName));
+			Assert.Equal(new[] { "01.02", "Skoler", "03.04", "Veje" },
+				doc.Descendants().Single(e => e.Name.LocalName == "classList").Elements().Select(e => e.Value));
+			Assert.DoesNotContain(doc.Descendants(), e => e.Value == string.Empty);
+		}
+
+		[Fact]
+		public void SavedIndexLoadsBackByFileAndByPath()
+		{
+			var file = SaveIndex();
+
+			foreach (var loaded in new[] { new ArchiveIndexHandler(file), new ArchiveIndexHandler(file.FullName) })
+			{
+				Assert.Equal(file.FullName, loaded.IndexPath);
+				Assert.Equal(new[] { "Kommune A (1990:2000-06)", "Region B (2000-07-01:2010)" },
+					loaded.GetArchiveCreatorList().Select(c => c.ToString()));
+				Assert.Equal(MakeIndex().GetFormClassificationList(), loaded.GetFormClassificationList());
+			}
+		}
+
+		[Fact]
+		public void UnknownElementFailsNamingLineAndColumn()
+		{
+			var file = SaveIndex();
+			File.WriteAllLines(file.FullName, File.ReadAllLines(file.FullName).Select(l => l.Replace("<komNum>", "<ukendt/><komNum>")));
+
+			var e = Assert.Throws<InvalidOperationException>(() => new ArchiveIndexHandler(file.FullName));
+
+			var notValid = Assert.IsType<IndexFileNotValidException>(e.InnerException);
+			Assert.Matches("Ikke forventet element: ukendt på linje [0-9]+, kolonne [0-9]+", notValid.Message);
 		}
 	}
 }

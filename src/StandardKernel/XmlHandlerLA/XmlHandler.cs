@@ -246,7 +246,6 @@ namespace LogicArchiveIndex
                 var settings = new XmlReaderSettings
                 {
                     CheckCharacters = false,
-                    ValidationType = ValidationType.Schema
                 };
                 settings.Schemas.Add(theSchema);
                 var xmlDocument = XDocument.Load(XmlReader.Create(GenerateStreamFromString(RemoveEmptyElements(xml)), settings),
