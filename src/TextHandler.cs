@@ -46,8 +46,7 @@ namespace LogicArchiveIndex
 
 		private archiveindextexts TestIfInputIsExternal()
 		{
-			string executongPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)?
-				.Remove(0, "file://".Length - 1);
+			string executongPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 			if (executongPath == null)
 			{
