@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace LogicArchiveIndex.Tests
@@ -49,6 +50,20 @@ namespace LogicArchiveIndex.Tests
 			var e = Assert.Throws<IndexFileNotValidException>(() =>
 				new XmlHandler().MakeFileToObject(xml.Replace("<cprNum>false</cprNum>", ""), typeof(archiveIndex)));
 			Assert.Contains("'cprNum'", e.Message);
+		}
+	
+		[Fact]
+		public async Task AsHtmlShowsTheIndex()
+		{
+			var xml = File.ReadAllText(ArchiveIndexHandlerTests.SaveIndex().FullName);
+
+			var html = await XmlHandler.AsHtmlAsync(xml);
+
+			Assert.Contains("<title>Sagssystemet</title>", html);
+			Assert.Contains("<td>Region B</td>", html);
+			Assert.Contains("<td>2000-07-01</td>", html);
+			Assert.Contains("<td>Kommune A</td>", html);
+			Assert.Contains("<td>2000-06</td>", html);
 		}
 	}
 }
