@@ -104,7 +104,7 @@ namespace LogicArchiveIndex.Tests
 		public void UnknownElementFailsNamingLineAndColumn()
 		{
 			var file = SaveIndex();
-			File.WriteAllLines(file.FullName, File.ReadAllLines(file.FullName).Select(l => l.Replace("<komNum>", "<ukendt/><komNum>")));
+			File.WriteAllText(file.FullName, File.ReadAllText(file.FullName).Replace("<komNum>", "<ukendt/><komNum>"));
 
 			var e = Assert.Throws<InvalidOperationException>(() => new ArchiveIndexHandler(file.FullName));
 
