@@ -54,8 +54,8 @@ namespace LogicArchiveIndex
 			try
 			{
 				ArchiveIndex = (archiveIndex)new XmlHandler().MakeFileToObject(new FileInfo(archiveIndexPath), typeof(archiveIndex));
-				IndexPath = new FileInfo(archiveIndexPath).FullName;
 				IndexFileAsXml = new FileInfo(archiveIndexPath);
+				IndexPath = IndexFileAsXml.FullName;
 				InitNullElements();
 			}
 			catch (Exception e)

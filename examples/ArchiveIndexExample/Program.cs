@@ -26,7 +26,7 @@ namespace ArchiveIndexExample
 				return 1;
 			}
 
-			var validation = xmlHandler.VerifyXml(file);
+			var validation = xmlHandler.VerifyXml(xml, XmlHandler.TheArchiveIndexXsd);
 			Console.WriteLine(validation.IsValid ? "Filen følger skemaet." : "Filen følger ikke skemaet:" + Environment.NewLine + validation.Errors);
 
 			var handler = new ArchiveIndexHandler(file);
