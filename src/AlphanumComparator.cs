@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using System;
+using System.Numerics;
 
 namespace LogicArchiveIndex
 {
@@ -44,8 +45,8 @@ namespace LogicArchiveIndex
 				return 0;
 			}
 
-			int thisMarker = 0, thisNumericChunk = 0;
-			int thatMarker = 0, thatNumericChunk = 0;
+			int thisMarker = 0, thatMarker = 0;
+			BigInteger thisNumericChunk, thatNumericChunk;
 
 			while ((thisMarker < s1.Length) || (thatMarker < s2.Length))
 			{
@@ -89,8 +90,8 @@ namespace LogicArchiveIndex
 				// If both chunks contain numeric characters, sort them numerically
 				if (char.IsDigit(thisChunk[0]) && char.IsDigit(thatChunk[0]))
 				{
-					thisNumericChunk = Convert.ToInt32(thisChunk.ToString());
-					thatNumericChunk = Convert.ToInt32(thatChunk.ToString());
+					thisNumericChunk = BigInteger.Parse(thisChunk.ToString());
+					thatNumericChunk = BigInteger.Parse(thatChunk.ToString());
 
 					if (thisNumericChunk < thatNumericChunk)
 					{

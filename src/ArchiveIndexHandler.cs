@@ -351,6 +351,16 @@ namespace LogicArchiveIndex
 				return;
 			}
 
+			if (ArchiveIndex.form == null)
+			{
+				ArchiveIndex.form = new archiveIndexForm();
+			}
+
+			if (ArchiveIndex.form.classList == null)
+			{
+				ArchiveIndex.form.classList = new archiveIndexFormClassList();
+			}
+
 			if (ArchiveIndex.form.classList.formClass == null)
 			{
 				ArchiveIndex.form.classList.formClass = ArchiveIndex.form.classList.formClassText = new string[0];
@@ -407,6 +417,7 @@ namespace LogicArchiveIndex
 			catch (Exception e)
 			{
 				Log.Error(e);
+				throw;
 			}
 		}
 

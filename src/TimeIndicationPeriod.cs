@@ -74,9 +74,9 @@ namespace LogicArchiveIndex
 				throw new ArgumentException();
 			}
 
-			var second = anotherIndicationPeriod.ToString();
-			var comparisonEvaluation = CompareThem(ToString(), second);
-			return EvaluateComparison(comparisonEvaluation);
+			var startsWithin = CompareThem(anotherIndicationPeriod.StartTime.ToString(), StartTime.ToString());
+			var endsWithin = CompareThem(EndTime.ToString(), anotherIndicationPeriod.EndTime.ToString());
+			return EvaluateComparison(startsWithin) && EvaluateComparison(endsWithin);
 
 		}
 		public override string ToString()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Xunit;
 
@@ -84,6 +85,9 @@ namespace LogicArchiveIndex.Tests
 			Assert.Equal(new[] { "01.02", "Skoler", "03.04", "Veje" },
 				doc.Descendants().Single(e => e.Name.LocalName == "classList").Elements().Select(e => e.Value));
 			Assert.DoesNotContain(doc.Descendants(), e => e.Value == string.Empty);
+
+			var notAFolder = Path.GetTempFileName();
+			Assert.ThrowsAny<IOException>(() => MakeIndex().Save(new FileInfo(Path.Combine(notAFolder, "archiveIndex.xml"))));
 		}
 
 		[Fact]
@@ -98,6 +102,11 @@ namespace LogicArchiveIndex.Tests
 					loaded.GetArchiveCreatorList().Select(c => c.ToString()));
 				Assert.Equal(MakeIndex().GetFormClassificationList(), loaded.GetFormClassificationList());
 			}
+
+			File.WriteAllText(file.FullName, Regex.Replace(File.ReadAllText(file.FullName), "<classList>.*</classList>", "", RegexOptions.Singleline));
+			var withoutClasses = new ArchiveIndexHandler(file);
+			withoutClasses.PersistFormClassificationItems(new List<ClassListItem> { new ClassListItem("05.06", "Miljø") });
+			Assert.Equal("05.06: Miljø", withoutClasses.GetFormClassificationList().Single().ToString());
 		}
 
 		[Fact]

@@ -26,13 +26,14 @@ namespace LogicArchiveIndex.Tests
 			const string versions = "<versions><normal><text> Tekst </text><hover> Hjælp </hover></normal>"
 				+ "<bilag9><text> Bilag </text><hover> Hjælp </hover></bilag9></versions>";
 			File.WriteAllText(local, "<archiveindextexts><block id=\"10\"><controlName> systemName </controlName>" + versions
+				+ "</block><block id=\"12345678901\"><controlName>form</controlName>" + versions
 				+ "</block><block id=\"9\"><controlName>form</controlName>" + versions + "</block></archiveindextexts>");
 			try
 			{
 				var handler = (TextHandler)Activator.CreateInstance(typeof(TextHandler), nonPublic: true);
 
 				var blocks = handler.GetTextBlocks.ToList();
-				Assert.Equal(new[] { "9", "10" }, blocks.Select(b => b.id));
+				Assert.Equal(new[] { "9", "10", "12345678901" }, blocks.Select(b => b.id));
 				Assert.Equal("systemName", blocks[1].controlName);
 				Assert.Equal("Tekst", blocks[1].versions.normal.text);
 				Assert.Equal("Bilag", blocks[1].versions.bilag9.text);

@@ -94,7 +94,7 @@ namespace LogicArchiveIndex
                     _day = "";
                     return;
                 }
-                _day = "00".Substring(value.Length) + value;
+                _day = value.PadLeft(2, '0');
             }
         }
 
@@ -109,7 +109,7 @@ namespace LogicArchiveIndex
                     _month = "";
                     return;
                 }
-                _month = "00".Substring(value.Length) + value;
+                _month = value.PadLeft(2, '0');
             }
         }
 
@@ -210,7 +210,7 @@ namespace LogicArchiveIndex
                     _year = "";
                     return;
                 }
-                _year = "0000".Substring(value.Length) + value;
+                _year = value.PadLeft(4, '0');
             }
         }
 

@@ -129,7 +129,7 @@ namespace LogicArchiveIndex
                 serializer.UnknownAttribute += UnknownAttribute;
                 serializer.UnknownElement += UnknownElement;
 
-                using (var fileStream = new FileStream(xmlFile.FullName, FileMode.Open))
+                using (var fileStream = new FileStream(xmlFile.FullName, FileMode.Open, FileAccess.Read))
 
                 using (var reader = new XmlTextReader(fileStream) { XmlResolver = null })
                 {
