@@ -46,13 +46,13 @@ namespace LogicArchiveIndex
 
 		private archiveindextexts TestIfInputIsExternal()
 		{
-			string executongPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			string executingPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-			if (executongPath == null)
+			if (executingPath == null)
 			{
 				return null;
 			}
-			var combinedPath = Path.Combine(executongPath, LocalArchiveTexts);
+			var combinedPath = Path.Combine(executingPath, LocalArchiveTexts);
 			if (File.Exists(combinedPath))
 			{
 				return (archiveindextexts)new XmlHandler().MakeFileToObject(new FileInfo(combinedPath), typeof(archiveindextexts));

@@ -42,15 +42,15 @@ namespace LogicArchiveIndex
             var myXmlDoc = new XmlDocument();
             myXmlDoc.LoadXml(xmlAsString);
 
-            Assembly _assembly = Assembly.GetExecutingAssembly();
+            var assembly = Assembly.GetExecutingAssembly();
             try
             {
                 var xslTransform = new XslCompiledTransform();
-                var archiveIndexStream = _assembly.GetManifestResourceStream("LogicArchiveIndex.ArchiveIndex.xslt");
+                var archiveIndexStream = assembly.GetManifestResourceStream("LogicArchiveIndex.ArchiveIndex.xslt");
                 if (archiveIndexStream != null)
                 {
-                    var COfromXML = XmlReader.Create(archiveIndexStream);
-                    xslTransform.Load(COfromXML);
+                    var xsltReader = XmlReader.Create(archiveIndexStream);
+                    xslTransform.Load(xsltReader);
                     var memStr = new MemoryStream();
                     xslTransform.Transform(myXmlDoc, null, memStr);
                     memStr.Position = 0;
