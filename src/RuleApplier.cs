@@ -41,9 +41,9 @@ namespace LogicArchiveIndex
 		{
 			return VerifyDates(theIndexArchivePeriodStart, theIndexArchivePeriodEnd);
 		}
-		public string VerifyDocumentPeriod(string theIndexDocumentPeriodStart, string documentPeriodStart)
+		public string VerifyDocumentPeriod(string theIndexDocumentPeriodStart, string theIndexDocumentPeriodEnd)
 		{
-			return VerifyDates(theIndexDocumentPeriodStart, documentPeriodStart);
+			return VerifyDates(theIndexDocumentPeriodStart, theIndexDocumentPeriodEnd);
 		}
 
 
@@ -93,20 +93,20 @@ namespace LogicArchiveIndex
 			return time.Parsed.StateTxt;
 		}
 
-		private string VerifyDates(string theIndexArchivePeriodStart, string theIndexArchivePeriodEnd)
+		private string VerifyDates(string periodStart, string periodEnd)
 		{
 			var sb = new StringBuilder();
-			if (VerifyDate(theIndexArchivePeriodStart) != string.Empty)
+			if (VerifyDate(periodStart) != string.Empty)
 			{
-				sb.AppendLine(VerifyDate(theIndexArchivePeriodStart));
+				sb.AppendLine(VerifyDate(periodStart));
 			}
 
-			if (VerifyDate(theIndexArchivePeriodEnd) != string.Empty)
+			if (VerifyDate(periodEnd) != string.Empty)
 			{
-				sb.AppendLine(VerifyDate(theIndexArchivePeriodEnd));
+				sb.AppendLine(VerifyDate(periodEnd));
 			}
 
-			var comp = new TimeIndicationPeriod(new TimeIndication(theIndexArchivePeriodStart), new TimeIndication(theIndexArchivePeriodEnd));
+			var comp = new TimeIndicationPeriod(new TimeIndication(periodStart), new TimeIndication(periodEnd));
 			if (comp.IsValid)
 			{
 				return string.Empty;

@@ -10,7 +10,7 @@ namespace LogicArchiveIndex
 
         string VerifyArchivePeriod(string theIndexArchivePeriodStart, string theIndexArchivePeriodEnd);
 
-        string VerifyDocumentPeriod(string theIndexDocumentPeriodStart, string documentPeriodStart);
+        string VerifyDocumentPeriod(string theIndexDocumentPeriodStart, string theIndexDocumentPeriodEnd);
 
         string VerifyFormVersion(archiveIndexForm theIndexForm);
 
