@@ -69,14 +69,14 @@ namespace LogicArchiveIndex
         }
 
 
-        public TimeIndication(System.Collections.Generic.IReadOnlyList<string> dateThings)
+        public TimeIndication(IReadOnlyList<string> dateParts)
         {
-            if (dateThings.Count > 3)
+            if (dateParts.Count > 3)
             {
                 throw new ArgumentException("Der er noget galt med datoen");
             }
 
-            var resultat = GetListOfDateParts(dateThings);
+            var resultat = GetListOfDateParts(dateParts);
 
             Year = resultat[0];
             Month = resultat[1];
@@ -235,13 +235,13 @@ namespace LogicArchiveIndex
 
             return sb.ToString();
         }
-        private static List<string> GetListOfDateParts(System.Collections.Generic.IReadOnlyList<string> dateThings)
+        private static List<string> GetListOfDateParts(IReadOnlyList<string> dateParts)
         {
             var returnResult = new List<string>(3);
             returnResult.AddRange(new List<string>() { string.Empty, string.Empty, string.Empty });
-            for (var i = 0; i < dateThings.Count; i++)
+            for (var i = 0; i < dateParts.Count; i++)
             {
-                returnResult[i] = dateThings[i];
+                returnResult[i] = dateParts[i];
             }
 
             return returnResult;
@@ -291,10 +291,10 @@ namespace LogicArchiveIndex
 
         public struct Validity
         {
-            public Validity(string stateTxt, bool Valid)
+            public Validity(string stateTxt, bool valid)
             {
                 StateTxt = stateTxt;
-                this.Valid = Valid;
+                Valid = valid;
             }
 
             public string StateTxt { get; }
