@@ -230,9 +230,8 @@ namespace LogicArchiveIndex
 				Log.Debug(propertyInfo.Name);
 				foreach (var customAttr in propertyInfo.GetCustomAttributes(true))
 				{
-					if (customAttr is DefaultValueAttribute)
+					if (customAttr is DefaultValueAttribute attrib)
 					{
-						var attrib = (DefaultValueAttribute)customAttr;
 						try
 						{
 							if (propertyInfo.PropertyType.IsArray)
@@ -308,9 +307,9 @@ namespace LogicArchiveIndex
 			doc.Declaration = new XDeclaration("1.0", "utf-8", "yes");
 			using (var stream = new MemoryStream())
 			{
-				using (XmlWriter xmlWriter = new XmlTextWriter(stream, Encoding.UTF8))
+				using (var xmlWriter = new XmlTextWriter(stream, Encoding.UTF8))
 				{
-					((XmlTextWriter)xmlWriter).Formatting = Formatting.Indented;
+					xmlWriter.Formatting = Formatting.Indented;
 					doc.WriteTo(xmlWriter);
 					xmlWriter.Flush();
 					stream.Flush();
