@@ -34,11 +34,10 @@ namespace LogicArchiveIndex
 			{
 				return true;
 			}
-			if (!(obj is ClassListItem))
+			if (!(obj is ClassListItem x))
 			{
 				return false;
 			}
-			var x = obj as ClassListItem;
 			if ((FormClass != x.FormClass) || (FormClassText != x.FormClassText))
 			{
 				return false;
